@@ -24,6 +24,7 @@ void Awake()
 		Anties = 0;
 		Hummers = 0;
 		Time.timeScale = 1.9f;
+		Stoped = false;
 		Options.LoadAudioValues ();	
 		LevelsManager.LoadLevelChoser ();
 		StoreManager.LoadChoser ();

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ADMOB : MonoBehaviour 
+{
+	public static bool once, Once2;
+	void Awake()
+	{
+		DontDestroyOnLoad (gameObject);
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Missile : MonoBehaviour 
+{
+	public static float EnemyMissileSpeed;
+}
