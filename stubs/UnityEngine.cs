@@ -63,7 +63,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T> ();
 		internal Component Copy() => (Component)MemberwiseClone ();
 	}
