@@ -139,10 +139,10 @@ public class JobsTests
 		UnityHost.Load (3);
 		ApacheMove.SpeedBTNClicked = false;
 		UnityHost.Frames (10);
-		Assert.Equal (10 * 0.13f * 15, Score.PlayingScore, 3);
+		Assert.Equal (10 * 0.13f * 15 * Time.deltaTime, Score.PlayingScore, 3);
 		ApacheMove.SpeedBTNClicked = true;
 		UnityHost.Frames (10);
-		Assert.Equal (10 * 0.13f * 15 + 10 * 0.1f * 15, Score.PlayingScore, 3);
+		Assert.Equal ((10 * 0.13f * 15 + 10 * 0.1f * 15) * Time.deltaTime, Score.PlayingScore, 3);
 		Assert.Equal (Score.PlayingScore.ToString ("F0"), Text ("Score"));
 		ApacheMove.Health = 0;
 		UnityHost.Frames (5);
@@ -318,9 +318,10 @@ public class JobsTests
 		Assert.Equal (0, Application.loadedLevel);
 		Assert.True (banner.Destroyed);
 		UnityHost.Load (4);
+		banner = Get<ResultsManager> ("ResultsManager").BnrView;
 		UnityHost.Press (KeyCode.Escape);
 		UnityHost.Frames (1);
-		Assert.Equal (0, Application.loadedLevel);
+		Assert.True (Application.loadedLevel == 0 && banner.Destroyed);
 		UnityHost.Load (4);
 		banner = Get<ResultsManager> ("ResultsManager").BnrView;
 		UnityHost.Tap ("PlayAgain");

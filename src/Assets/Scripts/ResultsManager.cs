@@ -168,6 +168,7 @@ StartCoroutine(LoadingScene(3));
 		GetComponent<AudioSource> ().volume = Options.MusicValue;
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
+			BnrView.Destroy ();
 			Application.LoadLevel (0);
 		}
 		if (Timer >= 0) 

@@ -36,11 +36,11 @@ public class  Score : MonoBehaviour
 		{
 			if (ApacheMove.SpeedBTNClicked) 
 			{
-				PlayingScore += ApacheMove.Speed * ScoreLevelPlus;
+				PlayingScore += ApacheMove.Speed * ScoreLevelPlus * Time.deltaTime;
 			}
 			if (!ApacheMove.SpeedBTNClicked)
 			{
-				PlayingScore += (ApacheMove.Speed + ApacheMove.Speed * 0.3f) * ScoreLevelPlus;
+				PlayingScore += (ApacheMove.Speed + ApacheMove.Speed * 0.3f) * ScoreLevelPlus * Time.deltaTime;
 			}
 			GetComponent<Text> ().text = PlayingScore.ToString ("F0") + string.Empty;
 		}
