@@ -62,8 +62,7 @@ public class ResultsManager : MonoBehaviour
 			#endif
 
 		BnrView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.TopRight);
-			AdRequest.Builder AdBuilder = new AdRequest.Builder();
-			AdRequest request = AdBuilder.Build();
+			AdRequest request = new AdRequest.Builder().Build();
 		BnrView.LoadAd(request);
 	
 
